@@ -6,7 +6,6 @@ using FENLETEC.Classes.Configuration;
 using FENLETEC.Classes;
 using FENLETEC.Classes.BasicData;
 using FENLETEC.Classes.DataBase;
-using FENLETEC.Classes.XPO.Database;
 using FENLETEC.DataBase;
 using FENLETEC.DB;
 
@@ -17,7 +16,7 @@ namespace FENLETEC.Controls
 	/// </summary>
 	public class ImportUserControl : System.Windows.Forms.UserControl
 	{
-		private RepertoriumOperations operations=null;
+		private ListaCzynnosciRepertorium operations=null;
 
 		private System.Windows.Forms.DateTimePicker dateTimePicker1;
 		private System.Windows.Forms.GroupBox importyGroupBox;
@@ -44,12 +43,12 @@ namespace FENLETEC.Controls
 		/// <summary>
 		/// Właściwość zawierająca informacje o wybranej czynności.
 		/// </summary>
-		public RepertoriumOperationData selectedOperation
+		public CzynnoscRepertorium selectedOperation
 		{
 			get
 			{
 				if (importyListView.SelectedIndices.Count>0)
-					return (RepertoriumOperationData)operations[importyListView.SelectedIndices[0]];
+					return (CzynnoscRepertorium)operations[importyListView.SelectedIndices[0]];
 				else
 					return null;
 			}
@@ -70,9 +69,9 @@ namespace FENLETEC.Controls
 			importyListView.Items.Clear();
 
 			if (operations!=null)
-				foreach (RepertoriumOperationData c in operations)
+				foreach (CzynnoscRepertorium c in operations)
 				{
-					ListViewItem lvi=new ListViewItem(c.Data.NumerRepertorium);
+					ListViewItem lvi=new ListViewItem(c.Dane.NumerRepertorium);
 					importyListView.Items.Add(lvi);
 				}
 		}
@@ -210,10 +209,10 @@ namespace FENLETEC.Controls
 			if (importyListView.SelectedIndices.Count>0)
 			{
 				trescRTB.Text="";
-				foreach (ClientData client in selectedOperation.Clients)
+				foreach (KlientArchiwum client in selectedOperation.Klienci)
 					trescRTB.Text+=client.Nazwisko+client.Imie+client.Nazwa+"\n";
 
-				trescRTB.Text+=selectedOperation.Data.Tresc;
+				trescRTB.Text+=selectedOperation.Dane.Tresc;
 			}
 		}
 
@@ -226,7 +225,7 @@ namespace FENLETEC.Controls
 					Queries queries;
 					for (int i=importyListView.SelectedIndices.Count-1;i>=0;i--)
 					{
-						queries=new Queries(((RepertoriumOperationData)operations[importyListView.SelectedIndices[i]]).Delete());
+						queries=new Queries(((CzynnoscRepertorium)operations[importyListView.SelectedIndices[i]]).Delete());
 						BD.SExNonQuery(queries, 15);
 						operations.Remove(operations[importyListView.SelectedIndices[i]]);
 					}
@@ -262,7 +261,7 @@ namespace FENLETEC.Controls
 			{
 				MessageBox.Show("SelectOperation: Wystąpił błąd odczytu bazy danych z edytora.\n"+ex.ToString());
 			}
-			operations=RepertoriumOperations.CreateWaiting();
+			operations=ListaCzynnosciRepertorium.CreateWaiting();
 			UpdateListView();
 		}
 
@@ -285,7 +284,7 @@ namespace FENLETEC.Controls
 						MessageBox.Show("SelectOperation: Wystąpił błąd odczytu bazy danych z edytora.\n"+ex.ToString());
 					}
 				}
-				operations=RepertoriumOperations.CreateWaiting();
+				operations=ListaCzynnosciRepertorium.CreateWaiting();
 
 				UpdateListView();
 			}
@@ -551,7 +550,7 @@ namespace FENLETEC.Controls
                     MessageBox.Show("SelectOperation: Wystąpił błąd odczytu bazy danych z edytora.\n" + ex.ToString());
                 }
             }
-            operations = RepertoriumOperations.CreateWaiting();
+            operations = ListaCzynnosciRepertorium.CreateWaiting();
 
             UpdateListView();
         }

@@ -7,6 +7,7 @@ using FENLETEC.DataBase;
 
 using MySQLDriverCS;
 using MySql.Data.MySqlClient;
+using Npgsql;
 
 namespace FENLETEC.DB
 {
@@ -14,7 +15,8 @@ namespace FENLETEC.DB
     {
         MySQL = 0,
         MySQLNet,
-        SQLite
+        SQLite,
+        PostgreSQL
     };
 }
 
@@ -32,6 +34,10 @@ namespace FENLETEC.DB
 
         #region Połączenie MySQLNet
         MySqlConnection polaczenie2;
+        #endregion
+
+        #region Połączenie PostgreSQL
+        NpgsqlConnection polaczenie3;
         #endregion
 
         #region Zmienne statyczne
@@ -111,6 +117,10 @@ namespace FENLETEC.DB
         /// Assigned here and read nowhere in this class.
         /// </summary>
         int closeTimeout = 0;
+        /// <summary>
+        /// Limit czasu każdej kwerendy w sekundach; 0 zostawia domyślny limit sterownika.
+        /// </summary>
+        int limitCzasu = 0;
         #endregion
         #endregion
 
@@ -258,6 +268,42 @@ namespace FENLETEC.DB
                     connected = false;
                 }
             }
+            else if (typBazy == DBType.PostgreSQL)
+            {
+                // Persist Security Info keeps the password in ConnectionString, so the comparison
+                // below still matches after the connection is open.
+                arg = "Host=" + serwer + ";Username=" + uzytkownik + ";Database=" + baza_danych + ";Port=5432;Password=" + haslo + ";Pooling=false;Persist Security Info=true";
+                if (polaczenie3 != null)
+                {
+                    if (polaczenie3.ConnectionString != arg)
+                    {
+                        polaczenie3.Close();
+                        connected = false;
+                    }
+                    else
+                        switch (polaczenie3.State)
+                        {
+                            case ConnectionState.Closed:
+                            case ConnectionState.Broken:
+                                {
+                                    break;
+                                }
+                            default:
+                                return;
+                        }
+                }
+
+                try
+                {
+                    polaczenie3 = new NpgsqlConnection(arg);
+                    polaczenie3.Open();
+                    connected = true;
+                }
+                catch (NpgsqlException)
+                {
+                    connected = false;
+                }
+            }
         }
 
         /// <summary>
@@ -271,9 +317,12 @@ namespace FENLETEC.DB
             // other one open.
             if (polaczenie2 != null)
                 polaczenie2.Close();
+            if (polaczenie3 != null)
+                polaczenie3.Close();
             connected = false;
             polaczenie = null;
             polaczenie2 = null;
+            polaczenie3 = null;
         }
 
         /// <summary>
@@ -296,12 +345,20 @@ namespace FENLETEC.DB
             if (typBazy == DBType.MySQL)
             {
                 MySQLCommand zapytanie = new MySQLCommand(kwerenda, polaczenie);
+                if (limitCzasu > 0) zapytanie.CommandTimeout = limitCzasu;
                 // Returns the affected row count; driver exceptions pass through to the caller.
+                return zapytanie.ExecuteNonQuery();
+            }
+            else if (typBazy == DBType.PostgreSQL)
+            {
+                NpgsqlCommand zapytanie = new NpgsqlCommand(kwerenda, polaczenie3);
+                if (limitCzasu > 0) zapytanie.CommandTimeout = limitCzasu;
                 return zapytanie.ExecuteNonQuery();
             }
             else
             {
                 MySqlCommand zapytanie = new MySqlCommand(kwerenda, polaczenie2);
+                if (limitCzasu > 0) zapytanie.CommandTimeout = limitCzasu;
                 return zapytanie.ExecuteNonQuery();
             }
         }
@@ -336,6 +393,11 @@ namespace FENLETEC.DB
             if (typBazy == DBType.MySQL)
             {
                 MySQLCommand zapytanie = new MySQLCommand(kwerenda, polaczenie);
+                return zapytanie.ExecuteScalar();
+            }
+            else if (typBazy == DBType.PostgreSQL)
+            {
+                NpgsqlCommand zapytanie = new NpgsqlCommand(kwerenda, polaczenie3);
                 return zapytanie.ExecuteScalar();
             }
             else
@@ -396,6 +458,11 @@ namespace FENLETEC.DB
                     throw ex;
                 }
             }
+            else if (typBazy == DBType.PostgreSQL)
+            {
+                NpgsqlDataAdapter zapytanie = new NpgsqlDataAdapter(kwerenda, polaczenie3);
+                zapytanie.Fill(tablica);
+            }
             else
             {
                 MySqlDataAdapter zapytanie = new MySqlDataAdapter(kwerenda, polaczenie2);
@@ -408,6 +475,43 @@ namespace FENLETEC.DB
                 catch (Exception)
                 {
                 }
+            }
+            return tablica;
+        }
+
+        /// <summary>
+        /// Wykonuje podaną kwerendę z wartościami przekazanymi jako parametry @p0, @p1, ...
+        /// </summary>
+        /// <param name="kwerenda">Kwerendenda do wykonania</param>
+        /// <param name="wartosci">Wartości parametrów @p0, @p1, ...</param>
+        /// <returns>Tablica, pusta dla kwerendy bez wyniku; błędy przechodzą do wywołującego</returns>
+        public DataTable ExQueryDT(string kwerenda, params object[] wartosci)
+        {
+            DataTable tablica = new DataTable();
+            polacz();
+            if (typBazy == DBType.MySQL)
+            {
+                MySQLCommand zapytanie = new MySQLCommand(kwerenda, polaczenie);
+                for (int i = 0; i < wartosci.Length; ++i)
+                    zapytanie.Parameters.AddWithValue("@p" + i, wartosci[i]);
+                using (IDataReader czytnik = zapytanie.ExecuteReader())
+                    tablica.Load(czytnik);
+            }
+            else if (typBazy == DBType.PostgreSQL)
+            {
+                NpgsqlCommand zapytanie = new NpgsqlCommand(kwerenda, polaczenie3);
+                for (int i = 0; i < wartosci.Length; ++i)
+                    zapytanie.Parameters.AddWithValue("p" + i, wartosci[i]);
+                using (IDataReader czytnik = zapytanie.ExecuteReader())
+                    tablica.Load(czytnik);
+            }
+            else
+            {
+                MySqlCommand zapytanie = new MySqlCommand(kwerenda, polaczenie2);
+                for (int i = 0; i < wartosci.Length; ++i)
+                    zapytanie.Parameters.AddWithValue("@p" + i, wartosci[i]);
+                using (IDataReader czytnik = zapytanie.ExecuteReader())
+                    tablica.Load(czytnik);
             }
             return tablica;
         }
@@ -426,6 +530,11 @@ namespace FENLETEC.DB
             if (typBazy == DBType.MySQL)
             {
                 MySQLDataAdapter zapytanie = new MySQLDataAdapter(kwerenda, polaczenie);
+                zapytanie.Fill(tablica);
+            }
+            else if (typBazy == DBType.PostgreSQL)
+            {
+                NpgsqlDataAdapter zapytanie = new NpgsqlDataAdapter(kwerenda, polaczenie3);
                 zapytanie.Fill(tablica);
             }
             else
@@ -525,6 +634,25 @@ namespace FENLETEC.DB
             // The COMMIT above runs after a ROLLBACK too, committing nothing but still closing the
             // transaction.
             return ret;
+        }
+
+        /// <summary>
+        /// Wykonuje podane kwerendy jak SExNonQuery(Queries), z limitem czasu każdej kwerendy
+        /// </summary>
+        /// <param name="kwerendy">Kwerendy do wykonania</param>
+        /// <param name="limitCzasu">Limit czasu każdej kwerendy w sekundach</param>
+        /// <returns>Wynik ostatniej kwerendy lub -1 po wycofaniu transakcji</returns>
+        public static int SExNonQuery(Queries kwerendy, int limitCzasu)
+        {
+            SBD.limitCzasu = limitCzasu;
+            try
+            {
+                return SExNonQuery(kwerendy);
+            }
+            finally
+            {
+                SBD.limitCzasu = 0;
+            }
         }
         #endregion
 
@@ -702,7 +830,7 @@ namespace FENLETEC.DB
                 command.CommandText = query;
                 // The bytes go in as a parameter, while rozmiar is only checked to be positive and
                 // never limits the write.
-                command.Parameters.Add("?file", file);
+                command.Parameters.AddWithValue("?file", file);
                 command.ExecuteNonQuery();
 
             }

@@ -2,15 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using FENLETEC.DB;
-using FENLETEC.Controls.Templates;
-using FENLETEC.Data;
-using DevExpress.XtraBars;
-using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace FENLETEC.Controls.Repertorium
 {

@@ -173,7 +173,9 @@ namespace FENLETEC.Tool
 		{
 			// Must run before any control is created, so before the form is constructed.
 			Application.EnableVisualStyles();
-			Application.Run(new MainForm());
+			// BD's static helpers and the views read the database through BD.SBD.
+			DB.BD.SBD = new DB.BD();
+			Application.Run(new ToolForm());
 		}
 		#endregion
 

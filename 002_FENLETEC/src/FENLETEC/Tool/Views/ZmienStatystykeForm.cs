@@ -251,7 +251,7 @@ namespace FENLETEC.Tool.Views {
 
             this.notariuszCB.SelectedIndex = 1;
 
-            DataSet ds = DataBaseEx.QueryDs("SELECT id_uslugodawcy, imie, nazwisko, nazwa FROM uslugodawca ORDER BY imie,nazwisko,nazwa");
+            DataSet ds = BD.SExQueryDS("SELECT id_uslugodawcy, imie, nazwisko, nazwa FROM uslugodawca ORDER BY imie,nazwisko,nazwa");
 
             long _id_uslugodawcy = -1;
             string _imie = "";
