@@ -270,9 +270,9 @@ namespace FENLETEC.DB
             }
             else if (typBazy == DBType.PostgreSQL)
             {
-                // Persist Security Info keeps the password in ConnectionString, so the comparison
-                // below still matches after the connection is open.
-                arg = "Host=" + serwer + ";Username=" + uzytkownik + ";Database=" + baza_danych + ";Port=5432;Password=" + haslo + ";Pooling=false;Persist Security Info=true";
+                // Written as Npgsql gives ConnectionString back, password kept (Persist Security
+                // Info), so the comparison below matches while the connection stays the same.
+                arg = "Host=" + serwer + ";Username=" + uzytkownik + ";Database=" + baza_danych + ";Port=5432;Password=" + haslo + ";Pooling=False;Persist Security Info=True";
                 if (polaczenie3 != null)
                 {
                     if (polaczenie3.ConnectionString != arg)
@@ -648,6 +648,13 @@ namespace FENLETEC.DB
             try
             {
                 return SExNonQuery(kwerendy);
+            }
+            catch (InvalidOperationException)
+            {
+                // A query over its limit makes the driver close the connection, so ROLLBACK cannot
+                // run there; the server rolls the open transaction back when the connection ends.
+                SBD.connected = false;
+                return -1;
             }
             finally
             {
