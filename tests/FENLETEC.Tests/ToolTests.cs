@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using FENLETEC.Classes.DataBase;
-using FENLETEC.Classes.Themes;
 using FENLETEC.Controls.Common;
 using FENLETEC.DB;
 using FENLETEC.Tool;
@@ -44,7 +43,7 @@ namespace FENLETEC.Tests
             Pomoc.Wywolaj(okno, "ViewHistoryMenuItem_Click");
             HistoryView historia = Pomoc.Pole<HistoryView>(okno, "history");
             Assert.True(historia.Visible);
-            Assert.Equal(Theme.Tlo, historia.BackColor);
+            Assert.Equal(System.Drawing.Color.FromArgb(236, 242, 203), historia.BackColor);
             ListView lista = Pomoc.Pole<ListView>(historia, "informations");
             Assert.Equal(new[] { "1.0", "Utworzenie bazy danych" }, new[] { lista.Items[0].SubItems[1].Text, lista.Items[0].SubItems[2].Text });
             lista.Items[0].Selected = true;

@@ -313,8 +313,8 @@ namespace FENLETEC.DB
         {
             if (polaczenie != null)
                 polaczenie.Close();
-            // Both connections are closed whatever TypBazy says, since a type change may leave the
-            // other one open.
+            // All connections are closed whatever TypBazy says, since a type change may leave the
+            // others open.
             if (polaczenie2 != null)
                 polaczenie2.Close();
             if (polaczenie3 != null)

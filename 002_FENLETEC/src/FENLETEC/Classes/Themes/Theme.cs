@@ -11,7 +11,7 @@ namespace FENLETEC.Classes.Themes
         /// <summary>
         /// Tło okien i paneli programu.
         /// </summary>
-        public static readonly Color Tlo = Color.FromArgb(236, 242, 203);
+        static readonly Color Tlo = Color.FromArgb(236, 242, 203);
 
         /// <summary>
         /// Nadaje kontrolce kolory programu.
