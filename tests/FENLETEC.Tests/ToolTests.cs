@@ -107,6 +107,10 @@ namespace FENLETEC.Tests
             Assert.True(Pomoc.Pole<Button>(okno, "wstawBT").Enabled);
             Pomoc.Pole<RepertoriumNumberTextBox>(okno, "sugerowanyNrRepTB").Text = "7/2011";
             Pomoc.Wywolaj(okno, "wstawBT_Click");
+            // A second click on the shown form inserts nothing more.
+            okno.Show();
+            Pomoc.Pole<Button>(okno, "wstawBT").PerformClick();
+            okno.Dispose();
 
             Assert.Equal("1/2011,2/2011,3/2011,7/2011,4/2011", Kolumna("SELECT numer_faktury FROM faktura ORDER BY id_faktury"));
             Assert.Equal("2011-02-03|3|1", BD.SExQueryS("SELECT CONCAT(data_faktury, '|', id_uslugodawcy, '|', id_klienta) FROM faktura WHERE id_faktury = 4"));
@@ -192,6 +196,23 @@ namespace FENLETEC.Tests
             Pomoc.Pole<ComboBox>(okno, "newStatCB").SelectedIndex = 0;
             Pomoc.Wywolaj(okno, "zmienBT_Click");
             Assert.Equal(new[] { "1:1,2:0,100:0", "100:0" }, new long[] { 1, 2 }.Select(Rodzaje));
+        }
+
+        [Fact]
+        public void ZmienStatystykeOpensWithFewerKindsLeavingTheNewOneUnselected()
+        {
+            Pomoc.Wyczysc();
+            BD.SBD.ExNonQuery("UPDATE rodzaj SET status = 5 WHERE status = 0 AND id_rodzaju > 10");
+            try
+            {
+                ZmienStatystykeForm okno = ZmianaStatystyki();
+                Assert.Equal(1L, ((Rodzaj)Pomoc.Pole<ComboBox>(okno, "oldStatCB").SelectedItem).IdRodzaju);
+                Assert.Equal(-1, Pomoc.Pole<ComboBox>(okno, "newStatCB").SelectedIndex);
+            }
+            finally
+            {
+                BD.SBD.ExNonQuery("UPDATE rodzaj SET status = 0 WHERE status = 5");
+            }
         }
 
         [Fact]

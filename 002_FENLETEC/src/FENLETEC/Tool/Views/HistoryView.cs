@@ -61,7 +61,7 @@ namespace FENLETEC.Tool.Views
 		/// </summary>
 		public void UpdateHistoryList()
 		{
-			// Any exception is swallowed, and the list keeps whatever rows were added before it.
+			// An error is shown, and the list keeps whatever rows were added before it.
 			try
 			{
 				// Cleared first so that repeated calls do not duplicate rows.
@@ -74,8 +74,10 @@ namespace FENLETEC.Tool.Views
 					informations.Items.Add( new ListViewItem( new string[]{ inf.Data.ToString("yyyy-MM-dd HH:mm:ss"), inf.Wersja, inf.Operacja } ) );
 				}
 			}
-			catch
-			{ }
+			catch (Exception ex)
+			{
+				MessageBox.Show("Odczyt historii bazy danych nie powiódł się. Wystąpił błąd:\n\n" + ex.Message, "Błąd odczytu historii", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 		}
 
 		#endregion

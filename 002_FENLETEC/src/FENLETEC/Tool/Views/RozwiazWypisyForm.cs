@@ -145,6 +145,7 @@ namespace FENLETEC.Tool.Views {
             ListaCzynnosciRepertorium lczr = ListaCzynnosciRepertorium.CreateCzyPomiedzy(this.dataCzynnosciOdDtp.Value, this.dataCzynnosciDoDtp.Value);
 
             OstatnieId ostatnieId = new OstatnieId(true);
+            int zmienione = 0;
 
             for (int i = 0; i < lczr.Count; ++i) {
                 try {
@@ -156,6 +157,7 @@ namespace FENLETEC.Tool.Views {
 
                     ostatnieId.UpdateRodzinaOplat();
                     ostatnieId.Save();
+                    ++zmienione;
 
                 } catch (Exception ex) {
                     System.Windows.Forms.MessageBox.Show("Zapisanie czynności repertorium nie powiodło się. Wystąpił błąd:\n\n" + ex.Message, "Błąd zapisu czynności repertorium", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -166,8 +168,8 @@ namespace FENLETEC.Tool.Views {
 
             }
             this.Cursor = Cursors.Default;
-            // Counts every listed entry, including any that failed.
-            MessageBox.Show("Zmieniono " + lczr.Count + " czynności.", "Uwaga !!!");
+            // Counts only the entries that were saved.
+            MessageBox.Show("Zmieniono " + zmienione + " czynności.", "Uwaga !!!");
         }
 
         private void anulujBT_Click(object sender, System.EventArgs e) {

@@ -85,6 +85,8 @@ namespace FENLETEC.Tool.Views
 			fenletec.ExNonQuery(ka.Save(oi));
 			oi.Save();
 
+			// Inserted once: a second click (or Enter) would shift the ids and insert it again.
+			wstawBT.Enabled = false;
 		}
 
 		private void anulujBT_Click(object sender, EventArgs e)
@@ -109,10 +111,11 @@ namespace FENLETEC.Tool.Views
                     if (dt.Rows.Count > 0)
                     {
                         // Value must fall within MinDate and MaxDate or the picker throws, so the
-                        // range is set first. A stored date later than now would still throw.
+                        // range is set first, reaching a stored date later than now.
+                        DateTime dataFaktury = Convertions.DateMToR(dt.Rows[0]["data_faktury"].ToString());
                         dataCzynnosciDtp.MinDate = new DateTime(1753, 1, 1);
-                        dataCzynnosciDtp.MaxDate = DateTime.Now;
-                        dataCzynnosciDtp.Value = Convertions.DateMToR(dt.Rows[0]["data_faktury"].ToString());
+                        dataCzynnosciDtp.MaxDate = dataFaktury > DateTime.Now ? dataFaktury : DateTime.Now;
+                        dataCzynnosciDtp.Value = dataFaktury;
 						wstawBT.Enabled = true;
                     }
                     else

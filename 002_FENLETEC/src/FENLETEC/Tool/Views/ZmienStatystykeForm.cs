@@ -291,10 +291,12 @@ namespace FENLETEC.Tool.Views {
                 }
             }
 
-            this.oldStatCB.SelectedIndex = 1;
-            // Index 54 counts the fixed entry at 0, so at least 54 statistics kinds must be
-            // loaded.
-            this.newStatCB.SelectedIndex = 54;
+            // Index 54 counts the fixed entry at 0; with fewer statistics kinds loaded the list
+            // is left with nothing selected.
+            if (this.oldStatCB.Items.Count > 1)
+                this.oldStatCB.SelectedIndex = 1;
+            if (this.newStatCB.Items.Count > 54)
+                this.newStatCB.SelectedIndex = 54;
         }
 
         /// <summary>
