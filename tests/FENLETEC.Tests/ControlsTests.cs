@@ -91,6 +91,25 @@ namespace FENLETEC.Tests
         }
 
         [Fact]
+        public void AFileUnderABackslashPathIsImportedOnceByTheDocumentButtonAndGetDocuments()
+        {
+            Pomoc.Wyczysc();
+            // The folder written with a backslash, as on Windows; MONO_IOMAP reads it.
+            string folder = FolderAktow(new DateTime(2011, 5, 1));
+            RepertoriumConfiguration.OldEdytorPath = Path.GetDirectoryName(folder) + "\\" + Path.GetFileName(folder);
+            string plik = RepertoriumConfiguration.OldEdytorPath + "/akt1.not";
+            ImportUserControl kontrolka = new ImportUserControl();
+            for (int i = 0; i < 2; i++)
+                Pomoc.ZamykajOkna(() => Pomoc.Wywolaj(kontrolka, "openAkt_Click"), plik);
+            Assert.Equal(plik + "_2", BD.SExQueryS("SELECT numer_repertorium FROM czynnosc"));
+            Assert.Equal(1L, Liczba("SELECT COUNT(*) FROM czynnosc"));
+
+            OldRepParser.GetDocuments(new DateTime(2011, 1, 1));
+            OldRepParser.GetDocuments(new DateTime(2011, 1, 1));
+            Assert.Equal(2L, Liczba("SELECT COUNT(*) FROM czynnosc"));
+        }
+
+        [Fact]
         public void GetDocumentsSkipsFilesOlderThanTheDateAndNoFolderImportsNothing()
         {
             Pomoc.Wyczysc();
@@ -157,13 +176,20 @@ namespace FENLETEC.Tests
         public void OperationArchFindListFillsTheFirstRowsOfCzynnosc()
         {
             Pomoc.Wyczysc();
-            for (int i = 1; i <= 3; i++)
+            for (int i = 1; i <= 40; i++)
                 BD.SExNonQuery("INSERT INTO czynnosc (id_czynnosci, numer_repertorium, tytul) VALUES (" + i + ", '" + i + "/2011', 'Akt " + i + "')");
             OperationArchFindList lista = new OperationArchFindList();
+            Form okno = new Form { ClientSize = lista.Size };
+            okno.Controls.Add(lista);
+            okno.Show();
             Pomoc.Wywolaj(lista, "FillBT_Click");
             ListView widok = Pomoc.Pole<ListView>(lista, "list");
-            Assert.Equal(new[] { "2|3|Akt 3" }, widok.Items.Cast<ListViewItem>().Skip(2).Select(w => string.Join("|", w.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
-            Assert.Equal(3, widok.Items.Count);
+            Assert.Equal("2|3|Akt 3", string.Join("|", widok.Items[2].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)));
+            Assert.Equal(40, widok.Items.Count);
+            // Rows below the visible area can be scrolled to.
+            widok.Items[39].EnsureVisible();
+            Assert.True(widok.TopItem.Index > 0);
+            okno.Dispose();
         }
 
         [Fact]
@@ -183,6 +209,10 @@ namespace FENLETEC.Tests
             Assert.False(przepuszcza(','));
             pole.Text = "125";
             Assert.Equal(125, pole.Value);
+            pole.Text = "12,5";
+            Assert.Equal(12.5m, pole.Value);
+            pole.Text = "3000000000";
+            Assert.Equal(3000000000m, pole.Value);
             pole.Text = "";
             Assert.Equal(0, pole.Value);
         }

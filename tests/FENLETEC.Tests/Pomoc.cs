@@ -52,8 +52,9 @@ namespace FENLETEC.Tests
 
         /// <summary>
         /// Runs an action, closing each modal window (dialog, message box) it shows; returns their types.
+        /// An Open dialog is first given the file plik, when there is one.
         /// </summary>
-        public static List<Type> ZamykajOkna(Action akcja)
+        public static List<Type> ZamykajOkna(Action akcja, string plik = null)
         {
             List<Type> pokazane = new List<Type>();
             Timer zegar = new Timer { Interval = 100 };
@@ -62,6 +63,11 @@ namespace FENLETEC.Tests
                 foreach (Form okno in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
                     pokazane.Add(okno.GetType());
+                    if (plik != null && okno.Text == "Open")
+                    {
+                        okno.Controls.OfType<ComboBox>().ElementAt(1).Text = plik;
+                        okno.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                    }
                     okno.Close();
                 }
             };

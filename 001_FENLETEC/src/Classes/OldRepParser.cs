@@ -99,7 +99,7 @@ namespace FENLETEC.Classes
             foreach (string plik in Directory.GetFiles(RepertoriumConfiguration.OldEdytorPath, "*.not"))
             {
                 if (File.GetLastWriteTime(plik).Date < od.Date
-                    || BD.SBD.ExQueryDT("SELECT id_czynnosci FROM czynnosc WHERE numer_repertorium LIKE @p0", plik + "\\_%").Rows.Count > 0)
+                    || BD.SBD.ExQueryDT("SELECT id_czynnosci FROM czynnosc WHERE numer_repertorium LIKE @p0", plik.Replace("\\", "\\\\") + "\\_%").Rows.Count > 0)
                     continue;
 
                 OldRepData d = ParseOld(plik);

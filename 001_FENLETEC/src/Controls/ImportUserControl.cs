@@ -316,6 +316,7 @@ namespace FENLETEC.Controls
                             if (d.Paragrafy != null) d.Paragrafy.Clear();
                             if (d.Statystyka != null) d.Statystyka.Clear();
                         }
+                        throw;
                     }
 
                     OstatnieId ostatnieId = new OstatnieId();
@@ -325,7 +326,7 @@ namespace FENLETEC.Controls
                     {
                         ostatnieId.Load();
 
-                        string nazwaAktu = openFileDialog.FileName.Replace(@"\", @"\\");
+                        string nazwaAktu = openFileDialog.FileName;
 
                         czynnosc.Dane.ZnacznikCzasu = DateTime.Now;
                         czynnosc.Dane.Status = StatusCzynnosci.Typ.Czynnosc;
@@ -528,7 +529,7 @@ namespace FENLETEC.Controls
                         Queries queries = new Queries();
 
                         queries.Add("SET @a=0");
-                        queries.Add("SELECT @a:=id_czynnosci FROM czynnosc WHERE numer_repertorium LIKE '" + nazwaAktu.Replace("'", "''") + "%'");
+                        queries.Add("SELECT @a:=id_czynnosci FROM czynnosc WHERE numer_repertorium LIKE '" + nazwaAktu.Replace(@"\", @"\\\\").Replace("'", "''") + "%'");
                         queries.Add("DELETE FROM Czynnosc WHERE id_czynnosci=@a");
                         queries.Add("DELETE FROM Oplata WHERE id_czynnosci=@a");
                         queries.Add("DELETE FROM Powiazanie_czynnosc_wypis WHERE id_czynnosci=@a OR id_wypisu=@a");

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace FENLETEC.Controls
@@ -14,13 +15,13 @@ namespace FENLETEC.Controls
 
 		
 		/// <summary>
-		/// Wartość wpisana w kontrolce.
+		/// Wartość wpisana w kontrolce, z przecinkiem dziesiętnym.
 		/// </summary>
-		public int Value
+		public decimal Value
 		{
 			get
 			{
-				try {return Convert.ToInt32(Text);}
+				try {return Convert.ToDecimal(Text.Replace(',', '.'), CultureInfo.InvariantCulture);}
 				catch { return 0; }
 			}
 			set
@@ -79,6 +80,7 @@ namespace FENLETEC.Controls
 						e.Handled=true;
 				}
 			}
+			base.OnKeyPress(e);
 		}
 
 		/// <summary>

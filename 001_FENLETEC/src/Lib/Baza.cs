@@ -184,7 +184,7 @@ namespace FENLETEC.Lib
                     {
                         mb.ImportProgressChanged += new MySqlBackup.importProgressChange(mb_ImportProgressChanged);
                         mb.ImportCompleted += new MySqlBackup.importComplete(mb_ImportCompleted);
-                        logForm.ProgressMax = 100;
+                        logForm.Invoke((MethodInvoker)(() => logForm.ProgressMax = 100));
                         mb.ImportInfo.ErrorLogFile = "LogImport.txt";
                         if (db.Length > 0)
                             mb.ImportInfo.TargetDatabase = db;
@@ -196,8 +196,11 @@ namespace FENLETEC.Lib
                             conn.Open();
                             mb.ImportFromFile(file);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            logForm.Invoke((MethodInvoker)(() => logForm.LogLine("Import nie udany.")));
+                            Logger.Log(Logger.Level.err, "Import nie udany błąd: " + "\r\n" + ex.Message);
+                            return;
                         }
                         finally
                         {
@@ -267,6 +270,8 @@ namespace FENLETEC.Lib
                 saveFileDialog.ShowDialog();
                 if (saveFileDialog.FileName.Length > 0)
                     filePathFull = saveFileDialog.FileName;
+                else
+                    return;
             }
 
             //Poniżej nowy kod z okienkiem
@@ -301,7 +306,7 @@ namespace FENLETEC.Lib
                     {
                         mb.ExportProgressChanged += new MySqlBackup.exportProgressChange(mb_ExportProgressChanged);
                         mb.ExportCompleted += new MySqlBackup.exportComplete(mb_ExportCompleted);
-                        logForm.ProgressMax = 100;
+                        logForm.Invoke((MethodInvoker)(() => logForm.ProgressMax = 100));
                         mb.ImportInfo.ErrorLogFile = "LogExport.txt";
                         try
                         {
@@ -309,8 +314,10 @@ namespace FENLETEC.Lib
                             conn.Open();
                             mb.ExportToFile(file);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            logForm.Invoke((MethodInvoker)(() => logForm.LogLine("Export nie udany.")));
+                            Logger.Log(Logger.Level.err, "Export nie udany błąd: " + "\r\n" + ex.Message);
                         }
                         finally
                         {

@@ -30,7 +30,7 @@ namespace FENLETEC.Controls.Repertorium
 
             DataTable dtOp = BD.SBD.ExQueryDT(sql);
 
-            list.Scrollable = false;
+            list.Scrollable = true;
             list.BeginUpdate();
 
             list.View = View.Details;

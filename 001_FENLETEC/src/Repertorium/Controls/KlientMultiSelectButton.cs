@@ -46,10 +46,12 @@ namespace FENLETEC.Repertorium.Controls
         {
             if (e.Button.Index == 0 || e.Button.Index != 1)
                 return;
-            KlientForm26 klientForm26 = new KlientForm26(true);
-            if (klientForm26.ShowDialog() != DialogResult.OK || klientForm26.Klient == null)
-                return;
-            this.beMenu.ValuesAddMulti(klientForm26.Klient.ToKlientArchiwum());
+            using (KlientForm26 klientForm26 = new KlientForm26(true))
+            {
+                if (klientForm26.ShowDialog() != DialogResult.OK || klientForm26.Klient == null)
+                    return;
+                this.beMenu.ValuesAddMulti(klientForm26.Klient.ToKlientArchiwum());
+            }
             this.buttonEdit_Closed((object)null, (DevExpress.XtraEditors.Controls.ClosedEventArgs)null);
         }
 
