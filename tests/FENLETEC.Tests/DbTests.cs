@@ -119,6 +119,8 @@ namespace FENLETEC.Tests
             Assert.Equal("Kancelaria", bd.ExQueryDT("SELECT nazwa FROM uslugodawca WHERE id_uslugodawcy = @p0", 5L).Rows[0][0]);
             Assert.Equal(-1, BD.SExNonQuery(new Queries(new[] { "INSERT INTO uslugodawca (id_uslugodawcy) VALUES (6)", "INSERT INTO uslugodawca (id_uslugodawcy) VALUES (5)" })));
             Assert.Equal(1L, Convert.ToInt64(BD.SExQueryScalar("SELECT COUNT(*) FROM uslugodawca")));
+            // A failing query is no empty result on any driver.
+            Assert.ThrowsAny<Exception>(() => bd.ExQueryDT("SELECT * FROM tabela_ktorej_nie_ma"));
             bd.Rozlacz();
             Assert.False(bd.Connected);
         }

@@ -468,12 +468,12 @@ namespace FENLETEC.DB
                 MySqlDataAdapter zapytanie = new MySqlDataAdapter(kwerenda, polaczenie2);
                 try
                 {
-                    // Errors on this driver are discarded, so a failed query looks the same as an
-                    // empty result.
+                    // Errors on this driver pass to the caller, as on the other drivers.
                     zapytanie.Fill(tablica);
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
             return tablica;
@@ -773,7 +773,7 @@ namespace FENLETEC.DB
             if (idValue < 1 || rozmiar < 1 || table == "" || idKol == "" || plikKol == "")
                 return new byte[0];
             MySqlCommand command = new MySqlCommand();
-            MySqlDataReader Reader;
+            MySqlDataReader Reader = null;
             byte[] file = new byte[0];
             // Names are concatenated unescaped, so callers must pass exact identifiers.
             string query = "SELECT " + plikKol + " FROM " + table + " WHERE " + idKol + "='" + idValue.ToString() + "'";
@@ -800,6 +800,12 @@ namespace FENLETEC.DB
                 // Errors are shown to the user rather than thrown, so this needs a UI thread and
                 // callers only get an empty or partial array.
                 System.Windows.Forms.MessageBox.Show("Wystąpił błąd: " + error.Message, "Błąd", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
+            finally
+            {
+                // Closed on errors too, or the open reader blocks the shared connection.
+                if (Reader != null)
+                    Reader.Close();
             }
 
             return file;
