@@ -48,7 +48,7 @@ namespace FENLETEC.Controls
 			get
 			{
 				if (importyListView.SelectedIndices.Count>0)
-					return (CzynnoscRepertorium)operations[importyListView.SelectedIndices[0]];
+					return operations[importyListView.SelectedIndices[0]];
 				else
 					return null;
 			}
@@ -225,7 +225,7 @@ namespace FENLETEC.Controls
 					Queries queries;
 					for (int i=importyListView.SelectedIndices.Count-1;i>=0;i--)
 					{
-						queries=new Queries(((CzynnoscRepertorium)operations[importyListView.SelectedIndices[i]]).Delete());
+						queries=new Queries(operations[importyListView.SelectedIndices[i]].Delete());
 						BD.SExNonQuery(queries, 15);
 						operations.Remove(operations[importyListView.SelectedIndices[i]]);
 					}
@@ -429,7 +429,7 @@ namespace FENLETEC.Controls
                                     if ((sad != null) && (i < sad.Count)) sadowa = Convert.ToDouble(sad[i]);
                                     if ((dar != null) && (i < dar.Count)) darowizna = Convert.ToDouble(dar[i]);
                                     if ((taksa != null) && (i < taksa.Count)) taks = Convert.ToDouble(taksa[i]);
-                                    if ((cyw != null) && (i < cyw.Count)) skarb = Convert.ToDouble(cyw[i]);
+                                    if ((cyw != null) && (i < cyw.Count)) cywilny = Convert.ToDouble(cyw[i]);
                                     if ((vat != null) && (i < vat.Count)) vatt = Convert.ToDouble(vat[i]);
                                     if ((stvat != null) && (stvat.Count > i))
                                     {
@@ -461,51 +461,32 @@ namespace FENLETEC.Controls
                                     }
                                     if ((ksiegi != null) && (i < ksiegi.Count)) ksiegp = Convert.ToDouble(ksiegi[i]);
                                     if ((wartosc != null) && (i < wartosc.Count)) wartoscCzynnosci = Convert.ToDouble(wartosc[i]);
-                                    if ((skarbowa != null) && (i < skarbowa.Count)) cywilny = Convert.ToDouble(skarbowa[i]);
+                                    if ((skarbowa != null) && (i < skarbowa.Count)) skarb = Convert.ToDouble(skarbowa[i]);
                                     if ((stcyw != null) && (i < stcyw.Count)) stawkaCyw = Convert.ToDouble(stcyw[i]);
                                     if ((stdar != null) && (i < stdar.Count)) stawkaDar = Convert.ToDouble(stdar[i]);
 
-                                    double podatkoweZyski = wartoscCzynnosci;
-                                    int stawkaVAT = (int)stawkaDar;
-                                    double ciAgi = darowizna;
-                                    double inneOplaty = stawkaCyw / 100;
-                                    double opT = skarb;
-                                    double opE = cywilny;
-                                    double wynT = sadowa;
-                                    double wynE = ksiegp;
-                                    double wyAg = taks;
-                                    double wartoscVat = vatt;
-                                    double koszAg = 0;
                                     string czyCiAgi;
                                     string czyOpT;
-                                    string czyNap = "N";
-                                    long auksc = 0;
                                     string czyOpE;
                                     string czyWynT;
                                     string czyWynE;
-                                    long idCza = auksc;
-                                    long idCzo = auksc;
-                                    long idWar = auksc;
-                                    long idWyk = auksc;
-                                    long idZmi = auksc;
-                                    long idUsu = auksc;
 
-                                    if (ciAgi != 0) czyCiAgi = "Y";
+                                    if (darowizna != 0) czyCiAgi = "Y";
                                     else czyCiAgi = "N";
 
-                                    if (opT != 0) czyOpT = "Y";
+                                    if (cywilny != 0) czyOpT = "Y";
                                     else czyOpT = "N";
 
-                                    if (opE != 0) czyOpE = "Y";
+                                    if (skarb != 0) czyOpE = "Y";
                                     else czyOpE = "N";
 
-                                    if (wynT != 0) czyWynT = "Y";
+                                    if (sadowa != 0) czyWynT = "Y";
                                     else czyWynT = "N";
 
-                                    if (wynE != 0) czyWynE = "Y";
+                                    if (ksiegp != 0) czyWynE = "Y";
                                     else czyWynE = "N";
 
-                                    czynnosc.Oplaty.Add(new FENLETEC.Classes.DataBase.Oplata(0 , podatkoweZyski , stawkaVAT , ciAgi , inneOplaty , opT , opE , wynT , wynE , 0 , wyAg , bazaPodatku , podatek, wartoscVat, koszAg, czyCiAgi, czyOpT, czyNap, czyOpE , czyWynT , czyWynE , idCza , idCzo , idWar , idWyk , idZmi , idUsu , 0 , 0 , TypNumeruKWEnum.Premium , "" , TypGiifRyzykoEnum.Ograniczone , "" , "" , 0));
+                                    czynnosc.Oplaty.Add(new FENLETEC.Classes.DataBase.Oplata(0 , wartoscCzynnosci , (int)stawkaDar , darowizna , stawkaCyw / 100 , cywilny , skarb , sadowa , ksiegp , 0 , taks , bazaPodatku , podatek, vatt, 0, czyCiAgi, czyOpT, "N", czyOpE , czyWynT , czyWynE , 0 , 0 , 0 , 0 , 0 , 0 , 0 , 0 , TypNumeruKWEnum.Premium , "" , TypGiifRyzykoEnum.Ograniczone , "" , "" , 0));
                                     
                                 }
                                 czynnosc.Oplaty.AddLP();
