@@ -29,15 +29,15 @@ namespace FENLETEC.DB
     {
         #region Zmienne
         #region Połączenie MySQL
-        MySQLConnection polaczenie;
+        MySQLConnection polaczenieMySQL;
         #endregion
 
         #region Połączenie MySQLNet
-        MySqlConnection polaczenie2;
+        MySqlConnection polaczenieMySQLNet;
         #endregion
 
         #region Połączenie PostgreSQL
-        NpgsqlConnection polaczenie3;
+        NpgsqlConnection polaczeniePostgreSQL;
         #endregion
 
         #region Zmienne statyczne
@@ -187,19 +187,19 @@ namespace FENLETEC.DB
 
             if (typBazy == DBType.MySQL)
             {
-                if (polaczenie != null)
+                if (polaczenieMySQL != null)
                 {
-                    string s = polaczenie.ConnectionString;
+                    string s = polaczenieMySQL.ConnectionString;
 
                     // This expected string differs from the one built below, so an existing
                     // connection never matches and is always closed and rebuilt.
                     if (s != "Data Source=" + baza_danych + ";Password=" + haslo + ";User ID=" + uzytkownik + ";Location=" + serwer + ";Port=3306;Extended Properties=\"\";CharSet=latin2;")
                     {
-                        polaczenie.Close();
+                        polaczenieMySQL.Close();
                         connected = false;
                     }
                     else
-                        switch (polaczenie.State)
+                        switch (polaczenieMySQL.State)
                         {
                             // Only a closed or broken connection falls through to reopen; any
                             // other state keeps the current connection and returns.
@@ -216,8 +216,8 @@ namespace FENLETEC.DB
                 try
                 {
                     arg = "Data Source=" + baza_danych + ";Password=" + haslo + ";User ID=" + uzytkownik + ";Location=" + serwer + ";Port=3306;";
-                    polaczenie = new MySQLConnection(arg);
-                    polaczenie.Open();
+                    polaczenieMySQL = new MySQLConnection(arg);
+                    polaczenieMySQL.Open();
                     connected = true;
                 }
                 catch (MySQLDriverCS.MySQLException)
@@ -229,19 +229,19 @@ namespace FENLETEC.DB
             }
             else if (typBazy == DBType.MySQLNet)
             {
-                if (polaczenie2 != null)
+                if (polaczenieMySQLNet != null)
                 {
-                    string s = polaczenie2.ConnectionString;
+                    string s = polaczenieMySQLNet.ConnectionString;
 
                     // Must stay identical to the string built below, otherwise every call to
                     // polacz closes and reopens the connection.
                     if (s != "server=" + serwer + ";user=" + uzytkownik + ";database=" + baza_danych + ";port=3307;password=" + haslo + ";pooling=false;Convert Zero Datetime=True;Allow Zero Datetime=True;Allow User Variables=true")
                     {
-                        polaczenie2.Close();
+                        polaczenieMySQLNet.Close();
                         connected = false;
                     }
                     else
-                        switch (polaczenie2.State)
+                        switch (polaczenieMySQLNet.State)
                         {
                             case ConnectionState.Closed:
                             case ConnectionState.Broken:
@@ -259,8 +259,8 @@ namespace FENLETEC.DB
                     // reconnect opens a new server session. Zero dates convert instead of
                     // throwing. User variables such as @x are allowed in queries.
                     arg = "server=" + serwer + ";user=" + uzytkownik + ";database=" + baza_danych + ";port=3307;password=" + haslo + ";pooling=false;Convert Zero Datetime=True;Allow Zero Datetime=True;Allow User Variables=true";
-                    polaczenie2 = new MySqlConnection(arg);
-                    polaczenie2.Open();
+                    polaczenieMySQLNet = new MySqlConnection(arg);
+                    polaczenieMySQLNet.Open();
                     connected = true;
                 }
                 catch (MySqlException)
@@ -273,15 +273,15 @@ namespace FENLETEC.DB
                 // Written as Npgsql gives ConnectionString back, password kept (Persist Security
                 // Info), so the comparison below matches while the connection stays the same.
                 arg = "Host=" + serwer + ";Username=" + uzytkownik + ";Database=" + baza_danych + ";Port=5432;Password=" + haslo + ";Pooling=False;Persist Security Info=True";
-                if (polaczenie3 != null)
+                if (polaczeniePostgreSQL != null)
                 {
-                    if (polaczenie3.ConnectionString != arg)
+                    if (polaczeniePostgreSQL.ConnectionString != arg)
                     {
-                        polaczenie3.Close();
+                        polaczeniePostgreSQL.Close();
                         connected = false;
                     }
                     else
-                        switch (polaczenie3.State)
+                        switch (polaczeniePostgreSQL.State)
                         {
                             case ConnectionState.Closed:
                             case ConnectionState.Broken:
@@ -295,8 +295,8 @@ namespace FENLETEC.DB
 
                 try
                 {
-                    polaczenie3 = new NpgsqlConnection(arg);
-                    polaczenie3.Open();
+                    polaczeniePostgreSQL = new NpgsqlConnection(arg);
+                    polaczeniePostgreSQL.Open();
                     connected = true;
                 }
                 catch (NpgsqlException)
@@ -311,18 +311,18 @@ namespace FENLETEC.DB
         /// </summary>
         public void Rozlacz()
         {
-            if (polaczenie != null)
-                polaczenie.Close();
+            if (polaczenieMySQL != null)
+                polaczenieMySQL.Close();
             // All connections are closed whatever TypBazy says, since a type change may leave the
             // others open.
-            if (polaczenie2 != null)
-                polaczenie2.Close();
-            if (polaczenie3 != null)
-                polaczenie3.Close();
+            if (polaczenieMySQLNet != null)
+                polaczenieMySQLNet.Close();
+            if (polaczeniePostgreSQL != null)
+                polaczeniePostgreSQL.Close();
             connected = false;
-            polaczenie = null;
-            polaczenie2 = null;
-            polaczenie3 = null;
+            polaczenieMySQL = null;
+            polaczenieMySQLNet = null;
+            polaczeniePostgreSQL = null;
         }
 
         /// <summary>
@@ -344,20 +344,20 @@ namespace FENLETEC.DB
         {
             if (typBazy == DBType.MySQL)
             {
-                MySQLCommand zapytanie = new MySQLCommand(kwerenda, polaczenie);
+                MySQLCommand zapytanie = new MySQLCommand(kwerenda, polaczenieMySQL);
                 if (limitCzasu > 0) zapytanie.CommandTimeout = limitCzasu;
                 // Returns the affected row count; driver exceptions pass through to the caller.
                 return zapytanie.ExecuteNonQuery();
             }
             else if (typBazy == DBType.PostgreSQL)
             {
-                NpgsqlCommand zapytanie = new NpgsqlCommand(kwerenda, polaczenie3);
+                NpgsqlCommand zapytanie = new NpgsqlCommand(kwerenda, polaczeniePostgreSQL);
                 if (limitCzasu > 0) zapytanie.CommandTimeout = limitCzasu;
                 return zapytanie.ExecuteNonQuery();
             }
             else
             {
-                MySqlCommand zapytanie = new MySqlCommand(kwerenda, polaczenie2);
+                MySqlCommand zapytanie = new MySqlCommand(kwerenda, polaczenieMySQLNet);
                 if (limitCzasu > 0) zapytanie.CommandTimeout = limitCzasu;
                 return zapytanie.ExecuteNonQuery();
             }
@@ -392,17 +392,17 @@ namespace FENLETEC.DB
             // Returns the first column of the first row, or null when there are no rows.
             if (typBazy == DBType.MySQL)
             {
-                MySQLCommand zapytanie = new MySQLCommand(kwerenda, polaczenie);
+                MySQLCommand zapytanie = new MySQLCommand(kwerenda, polaczenieMySQL);
                 return zapytanie.ExecuteScalar();
             }
             else if (typBazy == DBType.PostgreSQL)
             {
-                NpgsqlCommand zapytanie = new NpgsqlCommand(kwerenda, polaczenie3);
+                NpgsqlCommand zapytanie = new NpgsqlCommand(kwerenda, polaczeniePostgreSQL);
                 return zapytanie.ExecuteScalar();
             }
             else
             {
-                MySqlCommand zapytanie = new MySqlCommand(kwerenda, polaczenie2);
+                MySqlCommand zapytanie = new MySqlCommand(kwerenda, polaczenieMySQLNet);
                 return zapytanie.ExecuteScalar();
             }
         }
@@ -447,7 +447,7 @@ namespace FENLETEC.DB
             DataTable tablica = new DataTable();
             if (typBazy == DBType.MySQL)
             {
-                MySQLDataAdapter zapytanie = new MySQLDataAdapter(kwerenda, polaczenie);
+                MySQLDataAdapter zapytanie = new MySQLDataAdapter(kwerenda, polaczenieMySQL);
                 try
                 {
                     zapytanie.Fill(tablica);
@@ -460,21 +460,13 @@ namespace FENLETEC.DB
             }
             else if (typBazy == DBType.PostgreSQL)
             {
-                NpgsqlDataAdapter zapytanie = new NpgsqlDataAdapter(kwerenda, polaczenie3);
+                NpgsqlDataAdapter zapytanie = new NpgsqlDataAdapter(kwerenda, polaczeniePostgreSQL);
                 zapytanie.Fill(tablica);
             }
             else
             {
-                MySqlDataAdapter zapytanie = new MySqlDataAdapter(kwerenda, polaczenie2);
-                try
-                {
-                    // Errors on this driver pass to the caller, as on the other drivers.
-                    zapytanie.Fill(tablica);
-                }
-                catch (Exception)
-                {
-                    throw;
-                }
+                MySqlDataAdapter zapytanie = new MySqlDataAdapter(kwerenda, polaczenieMySQLNet);
+                zapytanie.Fill(tablica);
             }
             return tablica;
         }
@@ -491,7 +483,7 @@ namespace FENLETEC.DB
             polacz();
             if (typBazy == DBType.MySQL)
             {
-                MySQLCommand zapytanie = new MySQLCommand(kwerenda, polaczenie);
+                MySQLCommand zapytanie = new MySQLCommand(kwerenda, polaczenieMySQL);
                 for (int i = 0; i < wartosci.Length; ++i)
                     zapytanie.Parameters.AddWithValue("@p" + i, wartosci[i]);
                 using (IDataReader czytnik = zapytanie.ExecuteReader())
@@ -499,7 +491,7 @@ namespace FENLETEC.DB
             }
             else if (typBazy == DBType.PostgreSQL)
             {
-                NpgsqlCommand zapytanie = new NpgsqlCommand(kwerenda, polaczenie3);
+                NpgsqlCommand zapytanie = new NpgsqlCommand(kwerenda, polaczeniePostgreSQL);
                 for (int i = 0; i < wartosci.Length; ++i)
                     zapytanie.Parameters.AddWithValue("p" + i, wartosci[i]);
                 using (IDataReader czytnik = zapytanie.ExecuteReader())
@@ -507,7 +499,7 @@ namespace FENLETEC.DB
             }
             else
             {
-                MySqlCommand zapytanie = new MySqlCommand(kwerenda, polaczenie2);
+                MySqlCommand zapytanie = new MySqlCommand(kwerenda, polaczenieMySQLNet);
                 for (int i = 0; i < wartosci.Length; ++i)
                     zapytanie.Parameters.AddWithValue("@p" + i, wartosci[i]);
                 using (IDataReader czytnik = zapytanie.ExecuteReader())
@@ -529,17 +521,17 @@ namespace FENLETEC.DB
 
             if (typBazy == DBType.MySQL)
             {
-                MySQLDataAdapter zapytanie = new MySQLDataAdapter(kwerenda, polaczenie);
+                MySQLDataAdapter zapytanie = new MySQLDataAdapter(kwerenda, polaczenieMySQL);
                 zapytanie.Fill(tablica);
             }
             else if (typBazy == DBType.PostgreSQL)
             {
-                NpgsqlDataAdapter zapytanie = new NpgsqlDataAdapter(kwerenda, polaczenie3);
+                NpgsqlDataAdapter zapytanie = new NpgsqlDataAdapter(kwerenda, polaczeniePostgreSQL);
                 zapytanie.Fill(tablica);
             }
             else
             {
-                MySqlDataAdapter zapytanie = new MySqlDataAdapter(kwerenda, polaczenie2);
+                MySqlDataAdapter zapytanie = new MySqlDataAdapter(kwerenda, polaczenieMySQLNet);
                 zapytanie.Fill(tablica);
             }
             return tablica;
@@ -582,8 +574,7 @@ namespace FENLETEC.DB
             // Static helpers all go through the shared SBD instance, which must be assigned first;
             // polacz reconnects it when needed.
             SBD.polacz();
-            int ret = SBD.ExNonQuery(kwerenda);
-            return ret;
+            return SBD.ExNonQuery(kwerenda);
         }        
 
         /// <summary>
@@ -672,8 +663,7 @@ namespace FENLETEC.DB
         public static object SExQueryScalar(string kwerenda)
         {
             SBD.polacz();
-            object ret = SBD.ExQueryScalar(kwerenda);
-            return ret;
+            return SBD.ExQueryScalar(kwerenda);
         }
 
         /// <summary>
@@ -703,14 +693,12 @@ namespace FENLETEC.DB
         public static DataTable SExQueryDT(string kwerenda)
         {
             SBD.polacz();
-            DataTable ret = SBD.ExQueryDT(kwerenda);
-            return ret;
+            return SBD.ExQueryDT(kwerenda);
         }
 
         public static DataTable[] SExQueryDTs(Queries queries)
         {
-            // One table per query, in the same order; a failed query on the Connector/NET driver
-            // yields an empty table.
+            // One table per query, in the same order.
             DataTable[] dts = new DataTable[queries.Count];
 
             SBD.polacz();
@@ -733,8 +721,7 @@ namespace FENLETEC.DB
         public static DataSet SExQueryDS(string kwerenda)
         {
             SBD.polacz();
-            DataSet ret = SBD.ExQueryDS(kwerenda);
-            return ret;
+            return SBD.ExQueryDS(kwerenda);
         }
 
         /// <summary>
@@ -745,8 +732,7 @@ namespace FENLETEC.DB
         public static DataSet SExQueryDS(string[] kwerendy)
         {
             SBD.polacz();
-            DataSet ret = SBD.ExQueryDS(kwerendy);
-            return ret;
+            return SBD.ExQueryDS(kwerendy);
         }
 
         public static DataSet[] SExQueryDSs(Queries queries)
@@ -880,7 +866,7 @@ namespace FENLETEC.DB
 
         public MySqlConnection GetConnection()
         {
-            return polaczenie2;
+            return polaczenieMySQLNet;
         }
         #endregion
     }

@@ -35,7 +35,7 @@ namespace FENLETEC.DataBase
         /// Rejects the whole batch before adding anything if any entry is null, so a failed call
         /// leaves the list unchanged.
         /// </summary>
-        new public void AddRange(Queries queries)
+        public void AddRange(Queries queries)
         {
             for (int i = 0; i < queries.Count; ++i)
                 if (queries[i] == null)
