@@ -113,7 +113,7 @@ namespace FENLETEC.Tool.Views
                         // Value must fall within MinDate and MaxDate or the picker throws, so the
                         // range is set first, reaching a stored date later than now.
                         DateTime dataFaktury = Convertions.DateMToR(dt.Rows[0]["data_faktury"].ToString());
-                        dataCzynnosciDtp.MinDate = new DateTime(1753, 1, 1);
+                        dataCzynnosciDtp.MinDate = DateTimePicker.MinimumDateTime;
                         dataCzynnosciDtp.MaxDate = dataFaktury > DateTime.Now ? dataFaktury : DateTime.Now;
                         dataCzynnosciDtp.Value = dataFaktury;
 						wstawBT.Enabled = true;
