@@ -68,7 +68,7 @@ namespace FENLETEC.Lib
                 if (filePathFull.Length < 6)
                 {
                     SaveFileDialog saveFileDialog = new SaveFileDialog();
-                    saveFileDialog.Filter = "Plik Sql " + (object)"|*.sql";
+                    saveFileDialog.Filter = "Plik Sql |*.sql";
                     saveFileDialog.Title = "Wybierz plik SQL do exportu";
                     saveFileDialog.ShowDialog();
                     if (saveFileDialog.FileName.Length > 0)
@@ -137,7 +137,7 @@ namespace FENLETEC.Lib
             if (filePathFull.Length < 5 || !File.Exists(filePathFull))
             {
                 OpenFileDialog openFileDialog = new OpenFileDialog();
-                openFileDialog.Filter = "Plik Sql " + (object)"|*.sql";
+                openFileDialog.Filter = "Plik Sql |*.sql";
                 openFileDialog.Title = "Otwórz plik SQL do importu";
                 openFileDialog.ShowDialog();
                 if (openFileDialog.FileName.Length > 0)
@@ -265,7 +265,7 @@ namespace FENLETEC.Lib
             if (filePathFull.Length < 6)
             {
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
-                saveFileDialog.Filter = "Plik Sql " + (object)"|*.sql";
+                saveFileDialog.Filter = "Plik Sql |*.sql";
                 saveFileDialog.Title = "Wybierz plik SQL do exportu";
                 saveFileDialog.ShowDialog();
                 if (saveFileDialog.FileName.Length > 0)

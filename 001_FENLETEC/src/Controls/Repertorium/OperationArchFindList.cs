@@ -23,7 +23,7 @@ namespace FENLETEC.Controls.Repertorium
             int i = 0;
 
             string sLW = "SELECT COUNT(*) FROM czynnosc";
-            Convert.ToInt32(BD.SBD.ExQueryDT(sLW).Rows[0][0].ToString());
+            liczbaWierszy = Convert.ToInt32(BD.SBD.ExQueryDT(sLW).Rows[0][0].ToString());
 
 
             string sql = "SELECT * FROM czynnosc LIMIT 0,100";

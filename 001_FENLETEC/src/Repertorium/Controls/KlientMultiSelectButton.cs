@@ -52,7 +52,7 @@ namespace FENLETEC.Repertorium.Controls
                     return;
                 this.beMenu.ValuesAddMulti(klientForm26.Klient.ToKlientArchiwum());
             }
-            this.buttonEdit_Closed((object)null, (DevExpress.XtraEditors.Controls.ClosedEventArgs)null);
+            this.buttonEdit_Closed(null, null);
         }
 
         private void buttonEdit_BeforePopup(object sender, System.EventArgs e)
@@ -66,10 +66,7 @@ namespace FENLETEC.Repertorium.Controls
             this.buttonEdit.Text = this.beMenu.ValuesSelected().Count.ToString();
             int result = 0;
             int.TryParse(this.buttonEdit.Text, out result);
-            System.EventHandler<GenericEventArgs<int>> valueChenged = this.ValueChenged;
-            if (valueChenged == null)
-                return;
-            valueChenged(sender, new GenericEventArgs<int>(result));
+            this.ValueChenged?.Invoke(sender, new GenericEventArgs<int>(result));
         }
 
         private void buttonEdit_Popup(object sender, System.EventArgs e)
@@ -103,7 +100,7 @@ namespace FENLETEC.Repertorium.Controls
             this.buttonEdit.Properties.BeginInit();
             this.SuspendLayout();
             this.buttonEdit.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.buttonEdit.EditValue = (object)"0";
+            this.buttonEdit.EditValue = "0";
             this.buttonEdit.Location = new System.Drawing.Point(0, 0);
             this.buttonEdit.Name = "buttonEdit";
             imageOptions1.Image = (System.Drawing.Image)FENLETEC.Controls.Properties.Resources.user_add;
@@ -122,7 +119,7 @@ namespace FENLETEC.Repertorium.Controls
             this.buttonEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.buttonEdit_ButtonClick);
             this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control)this.buttonEdit);
+            this.Controls.Add(this.buttonEdit);
             this.Margin = new Padding(0);
             this.MaximumSize = new System.Drawing.Size(0, 22);
             this.MinimumSize = new System.Drawing.Size(56, 22);
