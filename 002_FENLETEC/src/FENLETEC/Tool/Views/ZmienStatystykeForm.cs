@@ -282,9 +282,9 @@ namespace FENLETEC.Tool.Views {
             this.newStatCB.Items.Clear();
             this.newStatCB.Items.Add("Wyczyść statystyki");
 
-            ListaDostepnychRodzajow rr = ListaDostepnychRodzajow.Create();
+            ListaDostepnychRodzajow rodzaje = ListaDostepnychRodzajow.Create();
 
-            foreach (Rodzaj r in rr) {
+            foreach (Rodzaj r in rodzaje) {
                 if (r.Status == StatusRodzaju.Typ.Statystyki) {
                     this.oldStatCB.Items.Add(r);
                     this.newStatCB.Items.Add(r);
